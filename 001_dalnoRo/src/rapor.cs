@@ -451,9 +451,9 @@ namespace dalnoRo
             {
                 // A flowing image is drawn only once, on the first page where its bottom edge is
                 // above the current page's limit. The yazildimi flag stops it from being drawn
-                // again on later pages. Nothing resets the flag, so a second preview or print
-                // skips images already drawn.
-                if (!(resim.cerceve.Y + resim.cerceve.Height >= geciciYukseklik + yaziYazdirmaSiniri || resim.yazildimi))
+                // again on later pages; baslangicDegerlerinibelirle resets it before each preview
+                // or print. With no limit (0) every image is drawn on the one page.
+                if (!((yaziYazdirmaSiniri != 0 && resim.cerceve.Y + resim.cerceve.Height >= geciciYukseklik + yaziYazdirmaSiniri) || resim.yazildimi))
                 {
                     Rectangle cercevekonum = new Rectangle(olcuHesapla(resim.cerceve.X), olcuHesapla(resim.cerceve.Y - geciciYukseklik), olcuHesapla(resim.cerceve.Width), olcuHesapla(resim.cerceve.Height));
                     e.Graphics.DrawImage(resim.resimDosyasi, cercevekonum);
@@ -479,7 +479,7 @@ namespace dalnoRo
             {
                 // Only y1 is checked, so a line whose y2 runs past the page limit is still drawn
                 // on this page.
-                if (!(cizgi.y1 >= geciciYukseklik + yaziYazdirmaSiniri || cizgi.yazildimi))
+                if (!((yaziYazdirmaSiniri != 0 && cizgi.y1 >= geciciYukseklik + yaziYazdirmaSiniri) || cizgi.yazildimi))
                 {
                     e.Graphics.DrawLine(cizgi.kalem, olcuHesapla(cizgi.x1), olcuHesapla(cizgi.y1 - geciciYukseklik), olcuHesapla(cizgi.x2), olcuHesapla(cizgi.y2 - geciciYukseklik));
                     cizgi.yazildimi = true;
@@ -487,7 +487,7 @@ namespace dalnoRo
             }
             foreach (dikdortgen dikgortgen in dikdortgenListesi)
             {
-                if (!(dikgortgen.y1 + dikgortgen.yukseklik >= geciciYukseklik + yaziYazdirmaSiniri || dikgortgen.yazildimi))
+                if (!((yaziYazdirmaSiniri != 0 && dikgortgen.y1 + dikgortgen.yukseklik >= geciciYukseklik + yaziYazdirmaSiniri) || dikgortgen.yazildimi))
                 {
                     e.Graphics.DrawRectangle(dikgortgen.kalem, olcuHesapla(dikgortgen.x1), olcuHesapla(dikgortgen.y1 - geciciYukseklik), olcuHesapla(dikgortgen.genislik), olcuHesapla(dikgortgen.yukseklik));
                     dikgortgen.yazildimi = true;
@@ -516,10 +516,10 @@ namespace dalnoRo
                 if (yaziListesi[i].yaziCercevesi.X == 0 && yaziListesi[i].yaziCercevesi.Y == 0 && yaziListesi[i].yaziCercevesi.Width == 0 && yaziListesi[i].yaziCercevesi.Height == 0)
                 {
                     // A page break happens only when a limit is set (yaziYazdirmaSiniri > 0) and
-                    // the text's Y, relative to the current page offset, is within the limit. Text
+                    // the text's Y, relative to the current page offset, is past the limit. Text
                     // past the limit falls into this branch; text inside it is drawn. With a limit
                     // of 0, everything is drawn on one page.
-                    if (!(yaziYazdirmaSiniri == 0 || (yaziYazdirmaSiniri < (yaziListesi[i].yaziKonumu.Y - geciciYukseklik))))
+                    if (!(yaziYazdirmaSiniri == 0 || (yaziYazdirmaSiniri >= (yaziListesi[i].yaziKonumu.Y - geciciYukseklik))))
                     {
                         
                         // The index and offset are stored in fields so the next PrintPage call
@@ -540,7 +540,7 @@ namespace dalnoRo
                 {  
                     // Boxed text is tested by its bottom edge (Y + Height) rather than its top
                     // edge, so a box is never split across pages.
-                    if (!(yaziYazdirmaSiniri == 0 || (yaziYazdirmaSiniri < (yaziListesi[i].yaziCercevesi.Y-geciciYukseklik+ yaziListesi[i].yaziCercevesi.Height))))
+                    if (!(yaziYazdirmaSiniri == 0 || (yaziYazdirmaSiniri >= (yaziListesi[i].yaziCercevesi.Y-geciciYukseklik+ yaziListesi[i].yaziCercevesi.Height))))
                     {
                         sonidegeri = i;
                         e.HasMorePages = true;
@@ -566,7 +566,8 @@ namespace dalnoRo
             return Convert.ToInt32(cevrilecekDeger / 3.93706108);
         }
         /// <summary>
-        /// Must run before each preview or print. It resets the page cursor and, when no page limit
+        /// Must run before each preview or print. It resets the page cursor and the drawn flags of
+        /// flowing images, lines and rectangles and, when no page limit
         /// is set, sizes the paper to fit the lowest text. This only looks at text, not at images
         /// or shapes. For example, if the lowest text box ends at 350 mm, the page height becomes
         /// 350 mm.
@@ -575,6 +576,9 @@ namespace dalnoRo
         {
             geciciYukseklik = 0;
             sonidegeri = 0;
+            foreach (resim resim in resimListesi) resim.yazildimi = false;
+            foreach (cizgi cizgi in cizgiListesi) cizgi.yazildimi = false;
+            foreach (dikdortgen dikdortgen in dikdortgenListesi) dikdortgen.yazildimi = false;
             int Yukseklik = 0;
             foreach (yazi yazi in yaziListesi)
             {
@@ -588,23 +592,31 @@ namespace dalnoRo
             }
             if (yaziYazdirmaSiniri == 0)
             {
-                // PaperSize.Width is already in hundredths of an inch. Passing it back through
-                // setKagitboyutu converts it a second time, and _kagitGenisligi then holds that
-                // value rather than millimetres.
-                setKagitboyutu(doc.DefaultPageSettings.PaperSize.Width, Yukseklik);
+                // PaperSize.Width is in hundredths of an inch: it goes back to millimetres before
+                // setKagitboyutu converts it again.
+                setKagitboyutu(olcuyuTersinecevir(doc.DefaultPageSettings.PaperSize.Width), Yukseklik);
             }
         }
         /// <summary>
         /// Hides the built-in preview toolbar items at indexes 0 and 2 to 9, keeps item 1 visible,
         /// and adds custom buttons. This depends on PrintPreviewDialog's internal control order,
-        /// with the toolbar at Controls[1]. Calling this again adds the custom buttons a second
-        /// time.
+        /// with the toolbar at Controls[1]. Mono's dialog has its own ToolBar at Controls[0] and no
+        /// ToolStrip: the buttons go on a strip of their own, put at Controls[1] on the first call.
+        /// Calling this again adds the custom buttons a second time.
         /// </summary>
         public void onizleme()
         {
             
             baslangicDegerlerinibelirle();
             p.WindowState = FormWindowState.Maximized;
+            if (!(p.Controls[1] is ToolStrip))
+            {
+                ToolStrip raporAraclari = new ToolStrip();
+                p.Controls.Add(raporAraclari);
+                p.Controls.SetChildIndex(raporAraclari, 1);
+            }
+            else if (!(p.Controls[0] is ToolBar))
+            {
             ((ToolStrip)p.Controls[1]).Items[0].Visible = false;
             ((ToolStrip)p.Controls[1]).Items[1].Visible = true;
             ((ToolStrip)p.Controls[1]).Items[2].Visible = false;
@@ -616,6 +628,7 @@ namespace dalnoRo
             ((ToolStrip)p.Controls[1]).Items[8].Visible = false;
             ((ToolStrip)p.Controls[1]).Items[9].Visible = false;
             ((ToolStrip)p.Controls[1]).Items[10].Select();
+            }
                if (excelButonuGosterilsinmi)
             {
                Image excelButonu = dalnoRo.Resource1.excel_icon__1_;               
@@ -628,6 +641,8 @@ namespace dalnoRo
                 ToolStripItem btnMail = new ToolStripButton("Mail Gönder",btnMailimage, new EventHandler(btnMailGonder_Click), "btnMailGonder");
                 ((ToolStrip)p.Controls[1]).Items.Add(btnMail);    
             }
+            ToolStripItem btnSayfaAyari = new ToolStripButton("Sayfa Ayarı", null, new EventHandler(btnSayfaAyari_Click), "btnSayfaAyari");
+            ((ToolStrip)p.Controls[1]).Items.Add(btnSayfaAyari);
             Image img = dalnoRo.Resource1.print_icon;         
             ToolStripItem btnYazdir = new ToolStripButton("Yazdır", img, new EventHandler(btnYazdir_Click), "btnYazdir");
             ((ToolStrip)p.Controls[1]).Items.Add(btnYazdir);
@@ -647,6 +662,9 @@ namespace dalnoRo
         {
             
             baslangicDegerlerinibelirle();
+            // Mono's preview leaves its own preview controller on the document: printing takes a
+            // standard one, which the next preview replaces again.
+            if (doc.PrintController.IsPreview) doc.PrintController = new StandardPrintController();
             doc.Print();
         }        
         void mailFormuTanimla()
@@ -948,13 +966,18 @@ namespace dalnoRo
         {
             psd = new PageSetupDialog();
             psd.Document = doc;
+            PaperSize kagit = doc.DefaultPageSettings.PaperSize;
             if (psd.ShowDialog() == DialogResult.OK)
             {
                 doc.DefaultPageSettings = psd.PageSettings;
                 doc.PrinterSettings = psd.PrinterSettings;
-
+                // Mono's dialog turns the report's own "Custom" paper into a 0 x 0 one: the
+                // report keeps its paper then.
+                if (doc.DefaultPageSettings.PaperSize.Width == 0) doc.DefaultPageSettings.PaperSize = kagit;
             }
+            baslangicDegerlerinibelirle();
             p.Document = doc;
+            p.PrintPreviewControl.InvalidatePreview();
             p.Refresh();
         }
         void btnYazdir_Click(object sender, EventArgs e)
