@@ -186,6 +186,44 @@ namespace dalnoRo.Tests
             Assert.Contains("Satir0\n", Sayfa(pdf, 1));
         }
 
+        [Fact]
+        public void Mail_gonder_bos_alanlari_sorar_sonra_raporu_ekiyle_gonderir()
+        {
+            int bilgiler = 0, adim = 0;
+            var zamanlayici = new System.Windows.Forms.Timer { Interval = 300 };
+            zamanlayici.Tick += (s, e) =>
+            {
+                Form ust = Application.OpenForms.Cast<Form>().Last(f => f.Visible);
+                if (ust.Text == "Mail Bilgi")
+                {
+                    bilgiler++;
+                    ust.Close();
+                    return;
+                }
+                if (ust.Text != "Mail Gönder" || adim == 2) return;
+                if (adim++ == 1)
+                {
+                    ust.Controls.Find("txtEmailAdresim", true)[0].Text = "gonderen";
+                    ust.Controls.Find("txtSifrem", true)[0].Text = "parola";
+                    ust.Controls.Find("txtGonderilecekEmail", true)[0].Text = "muhasebe@example.com";
+                    ust.Controls.Find("txtKonu", true)[0].Text = "Rapor";
+                }
+                ust.BeginInvoke(new Action(((Button)ust.Controls.Find("btnGonder", true)[0]).PerformClick));
+            };
+            int sira = SunucuTests.PostaSayisi();
+            Onizle(OrnekRapor(200), (onizleme, araclar) =>
+            {
+                zamanlayici.Start();
+                araclar.Items["btnMailGonder"].PerformClick();
+            });
+            string posta = SunucuTests.Posta(sira + 1);
+            Assert.Contains("From: gonderen@gmail.com", posta);
+            Assert.Contains("To: muhasebe@example.com", posta);
+            Assert.Contains("Sayfa1.xlsx", posta);
+            Assert.Equal(2, bilgiler);
+            zamanlayici.Stop();
+        }
+
         static IEnumerable<Control> Altlar(Control ust)
         {
             return ust.Controls.Cast<Control>().SelectMany(alt => new[] { alt }.Concat(Altlar(alt)));
