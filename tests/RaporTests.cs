@@ -98,8 +98,7 @@ namespace dalnoRo.Tests
             Assert.Matches("Page size: +595 x", bilgi);
             Assert.True(Koyu(pdf, 100, 25), "flowing line");
             Assert.True(Koyu(pdf, 125, 40), "flowing rectangle");
-            Yazdir(rapor);
-            Assert.Equal(210, rapor._kagitGenisligi);
+            Assert.Matches("Page size: +595 x", Calistir("pdfinfo", Yazdir(rapor)));
         }
 
         [Fact]
