@@ -186,7 +186,7 @@ namespace dalnoRo.Tests
         }
 
         [Fact]
-        public void Mail_gonder_bos_alanlari_sorar_sonra_raporu_ekiyle_gonderir()
+        public void Mail_gonder_bos_alanlari_sorar_raporu_ekiyle_ve_silinince_eksiz_gonderir()
         {
             int bilgiler = 0, adim = 0;
             var zamanlayici = new System.Windows.Forms.Timer { Interval = 300 };
@@ -199,14 +199,16 @@ namespace dalnoRo.Tests
                     ust.Close();
                     return;
                 }
-                if (ust.Text != "Mail Gönder" || adim == 2) return;
-                if (adim++ == 1)
+                if (ust.Text != "Mail Gönder" || adim == 3) return;
+                if (adim == 1)
                 {
                     ust.Controls.Find("txtEmailAdresim", true)[0].Text = "gonderen";
                     ust.Controls.Find("txtSifrem", true)[0].Text = "parola";
                     ust.Controls.Find("txtGonderilecekEmail", true)[0].Text = "muhasebe@example.com";
                     ust.Controls.Find("txtKonu", true)[0].Text = "Rapor";
                 }
+                if (adim++ == 2)
+                    ((Button)ust.Controls.Find("btnSil", true)[0]).PerformClick();
                 ust.BeginInvoke(new Action(((Button)ust.Controls.Find("btnGonder", true)[0]).PerformClick));
             };
             int sira = SunucuTests.PostaSayisi();
@@ -214,13 +216,15 @@ namespace dalnoRo.Tests
             {
                 zamanlayici.Start();
                 araclar.Items["btnMailGonder"].PerformClick();
+                araclar.Items["btnMailGonder"].PerformClick();
             });
+            zamanlayici.Stop();
+            Assert.Equal(3, bilgiler);
             string posta = SunucuTests.Posta(sira + 1);
             Assert.Contains("From: gonderen@gmail.com", posta);
             Assert.Contains("To: muhasebe@example.com", posta);
             Assert.Contains("Sayfa1.xlsx", posta);
-            Assert.Equal(2, bilgiler);
-            zamanlayici.Stop();
+            Assert.DoesNotContain("Sayfa1.xlsx", SunucuTests.Posta(sira + 2));
         }
 
         static IEnumerable<Control> Altlar(Control ust)

@@ -724,7 +724,7 @@ namespace dalnoRo
             //
             // btnSil
             //
-            btnSil.Enabled = false;
+            btnSil.Enabled = true;
             btnSil.Location = new Point(509, 103);
             btnSil.Name = "btnSil";
             btnSil.Size = new Size(30, 23);
