@@ -20,14 +20,12 @@ int SetDefaultPrinter(const char *name)
     cups_dest_t *dests;
     int count = cupsGetDests(&dests), found = 0;
     for (int i = 0; i < count; i++)
-        if (!dests[i].instance && strcmp(dests[i].name, name) == 0)
-            found = 1;
-    if (found)
     {
-        for (int i = 0; i < count; i++)
-            dests[i].is_default = !dests[i].instance && strcmp(dests[i].name, name) == 0;
-        cupsSetDests(count, dests);
+        dests[i].is_default = !dests[i].instance && strcmp(dests[i].name, name) == 0;
+        found |= dests[i].is_default;
     }
+    if (found)
+        cupsSetDests(count, dests);
     cupsFreeDests(count, dests);
     return found;
 }
