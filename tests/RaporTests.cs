@@ -84,8 +84,7 @@ namespace dalnoRo.Tests
             Assert.Contains("Satir34\n", sayfa2);
             Assert.DoesNotContain("Satir35\n", sayfa2);
             Assert.Contains("Satir39\n", sayfa3);
-            Assert.True(Koyu(pdf, 100, 25), "flowing line");
-            Assert.True(Koyu(pdf, 125, 40), "flowing rectangle");
+            AkanCizgiVeDikdortgenCizili(pdf);
         }
 
         [Fact]
@@ -96,8 +95,7 @@ namespace dalnoRo.Tests
             string bilgi = Calistir("pdfinfo", pdf);
             Assert.Matches("Pages: +1\n", bilgi);
             Assert.Matches("Page size: +595 x", bilgi);
-            Assert.True(Koyu(pdf, 100, 25), "flowing line");
-            Assert.True(Koyu(pdf, 125, 40), "flowing rectangle");
+            AkanCizgiVeDikdortgenCizili(pdf);
             Assert.Matches("Page size: +595 x", Calistir("pdfinfo", Yazdir(rapor)));
         }
 
@@ -107,6 +105,12 @@ namespace dalnoRo.Tests
             rapor rapor = OrnekRapor(200);
             Yazdir(rapor);
             string pdf = Yazdir(rapor);
+            AkanCizgiVeDikdortgenCizili(pdf);
+        }
+
+        /// <summary>The report's flowing line (y = 25 mm) and rectangle (top at 40 mm) are on page 1.</summary>
+        static void AkanCizgiVeDikdortgenCizili(string pdf)
+        {
             Assert.True(Koyu(pdf, 100, 25), "flowing line");
             Assert.True(Koyu(pdf, 125, 40), "flowing rectangle");
         }
