@@ -51,8 +51,8 @@ namespace dalnoRo.Tests
         public void Bilgiler_makine_bilgileri()
         {
             Assert.True(IPAddress.TryParse(bilgiler.ip_al(), out _));
-            Assert.Equal(Environment.MachineName, bilgiler.kullanici_adını_ogren());
-            Assert.Contains(Environment.UserName, bilgiler.bilgisayar_adını_ogren());
+            Assert.Equal(Environment.MachineName, bilgiler.bilgisayar_adını_ogren());
+            Assert.Contains(Environment.UserName, bilgiler.kullanici_adını_ogren());
         }
 
         [Fact]

@@ -25,7 +25,7 @@ namespace dalnoRo
         /// <returns></returns>
         public static string bilgisayar_adını_ogren()
         {
-            return WindowsIdentity.GetCurrent().Name.ToString(); //Bilgisayar Ve Kullanıcı ismi
+            return Environment.MachineName; // bilgisayar ismi
         }
         /// <summary>
         /// KULLANICI ADINI ÖĞRENMEK İÇİN
@@ -33,7 +33,7 @@ namespace dalnoRo
         /// <returns></returns>
         public static string kullanici_adını_ogren()
         {
-            return Environment.MachineName; // bilgisayar ismi
+            return WindowsIdentity.GetCurrent().Name.ToString(); //Bilgisayar Ve Kullanıcı ismi
         }
 
         //++ Döviz bilgileri
