@@ -72,6 +72,17 @@ namespace dalnoRo.Tests
         }
 
         [Fact]
+        public void Mail_sunucu_reddederse_false_doner()
+        {
+            string ek = Path.Combine(Path.GetTempPath(), "buyuk-rapor.bin");
+            File.WriteAllBytes(ek, new byte[25 << 20]); // base64'te sunucunun 32 MB sınırını aşar
+            int sayi = PostaSayisi();
+            Assert.False(islemler.mailGonder("gonderen@gmail.com", "parola", "alici@example.com", "Buyuk rapor", "Rapor ektedir.", ek));
+            Assert.Equal(sayi, PostaSayisi());
+            File.Delete(ek);
+        }
+
+        [Fact]
         public void Excele_aktarim_hucreleri_listeler()
         {
             rapor rapor = RaporTests.OrnekRapor(200);

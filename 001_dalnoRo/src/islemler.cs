@@ -32,7 +32,7 @@ namespace dalnoRo
             bool hatavar = true;
             try
             {
-                _SmtpServer.SendAsync(_Mail, (object)_Mail);
+                _SmtpServer.Send(_Mail);
             }
             catch (System.Net.Mail.SmtpException)
             {
