@@ -38,6 +38,10 @@ namespace dalnoRo.Tests
             Assert.Equal(34.5634, bilgiler.dovizVerileri.dDolarsatis, 4);
             Assert.Equal(36.2011, bilgiler.dovizVerileri.dEuroalis, 4);
             Assert.Equal(36.2663, bilgiler.dovizVerileri.dEurosatis, 4);
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            bilgiler.dovizVerileri.dovizVerileriniguncelle();
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("tr-TR");
+            Assert.Equal(34.5012, bilgiler.dovizVerileri.dDolaralis, 4);
 
             File.Delete(today);
             bilgiler.dovizVerileri.dovizVerileriniguncelle();

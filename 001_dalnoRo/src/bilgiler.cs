@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using System.Security.Principal;
 using System.Xml;
+using System.Globalization;
 
 namespace dalnoRo
 {
@@ -56,11 +57,11 @@ namespace dalnoRo
                     xmlDovizAl.Load(@"http://www.tcmb.gov.tr/kurlar/today.xml");
                     
 
-                    decimal D1alis = Convert.ToDecimal(xmlDovizAl.SelectSingleNode(string.Format("Tarih_Date/Currency[@Kod='{0}']/ForexBuying", "USD")).InnerText.Replace('.', ','));
-                    decimal E1alis = Convert.ToDecimal(xmlDovizAl.SelectSingleNode(string.Format("Tarih_Date/Currency[@Kod='{0}']/ForexBuying", "EUR")).InnerText.Replace('.', ','));
+                    decimal D1alis = Convert.ToDecimal(xmlDovizAl.SelectSingleNode(string.Format("Tarih_Date/Currency[@Kod='{0}']/ForexBuying", "USD")).InnerText, CultureInfo.InvariantCulture);
+                    decimal E1alis = Convert.ToDecimal(xmlDovizAl.SelectSingleNode(string.Format("Tarih_Date/Currency[@Kod='{0}']/ForexBuying", "EUR")).InnerText, CultureInfo.InvariantCulture);
 
-                    decimal D2satis = Convert.ToDecimal(xmlDovizAl.SelectSingleNode(string.Format("Tarih_Date/Currency[@Kod='{0}']/ForexSelling", "USD")).InnerText.Replace('.', ','));
-                    decimal E2satis = Convert.ToDecimal(xmlDovizAl.SelectSingleNode(string.Format("Tarih_Date/Currency[@Kod='{0}']/ForexSelling", "EUR")).InnerText.Replace('.', ','));
+                    decimal D2satis = Convert.ToDecimal(xmlDovizAl.SelectSingleNode(string.Format("Tarih_Date/Currency[@Kod='{0}']/ForexSelling", "USD")).InnerText, CultureInfo.InvariantCulture);
+                    decimal E2satis = Convert.ToDecimal(xmlDovizAl.SelectSingleNode(string.Format("Tarih_Date/Currency[@Kod='{0}']/ForexSelling", "EUR")).InnerText, CultureInfo.InvariantCulture);
                     string[] sonuc = new string[]
                     {
                          guvenlikVeKontrol.formatlı5(D1alis.ToString())
