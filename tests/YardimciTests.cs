@@ -65,6 +65,7 @@ namespace dalnoRo.Tests
             try { yanlis = guvenlikVeKontrol.aesSifrecoz(sifreli, "baskaParola"); }
             catch (CryptographicException) { yanlis = null; }
             Assert.NotEqual("Gizli rapor 2017", yanlis);
+            Assert.Equal("Şifreli ğüç", guvenlikVeKontrol.aesSifrecoz(guvenlikVeKontrol.aesSifrele("Şifreli ğüç", "parola123"), "parola123"));
         }
 
         [Fact]
@@ -74,6 +75,7 @@ namespace dalnoRo.Tests
             Assert.Matches("^([01]+\\.)+$", sifreli);
             Assert.Equal("Çağrı 42", guvenlikVeKontrol.cydatroSifrecoz(sifreli, 7));
             Assert.NotEqual("Çağrı 42", guvenlikVeKontrol.cydatroSifrecoz(sifreli, 8));
+            Assert.Equal("Çağrı 42", guvenlikVeKontrol.cydatroSifrecoz(guvenlikVeKontrol.cydatroSifrele("Çağrı 42", 40000), 40000));
         }
 
         [Fact]
@@ -141,6 +143,7 @@ namespace dalnoRo.Tests
         public void Sayi_ve_metin_yardimcilari()
         {
             Assert.Equal(1010, islemler.onlukTabandan_ikilikTabana_çevir(10));
+            Assert.Equal(0, islemler.onlukTabandan_ikilikTabana_çevir(0));
             Assert.Equal(10, islemler.ikilik_tabandan_onluk_tabana_çevir(1010));
             Assert.Equal(1024, islemler.us_al(2, 10));
             Assert.Equal("abç", islemler.metni_ters_çevir("çba"));

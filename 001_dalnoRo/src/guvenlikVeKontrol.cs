@@ -22,7 +22,7 @@ namespace dalnoRo
 
             string encodedMessage = "";
             // convert our message into a byte[] for encryption purposes
-            byte[] clearBytes = Encoding.ASCII.GetBytes(sadeMetin);
+            byte[] clearBytes = Encoding.UTF8.GetBytes(sadeMetin);
 
             // use the Rfc2898DeriveBytes class to come up with the password bytes
             Rfc2898DeriveBytes pdb = new Rfc2898DeriveBytes(sifre, Encoding.ASCII.GetBytes(msg));
@@ -89,7 +89,7 @@ namespace dalnoRo
             cs.Write(encodedBytes, 0, encodedBytes.Length);
             cs.Close();
 
-            decodedMessage = Encoding.ASCII.GetString(memStream.ToArray());
+            decodedMessage = Encoding.UTF8.GetString(memStream.ToArray());
             memStream.Close();
 
             return decodedMessage;

@@ -121,7 +121,7 @@ namespace dalnoRo
         /// </summary>
         /// <param name="sayi">sayı</param>
         /// <returns></returns>
-        public static int onlukTabandan_ikilikTabana_çevir(int sayi)
+        public static long onlukTabandan_ikilikTabana_çevir(int sayi)
         {
             int gelen_deger = System.Convert.ToInt32(sayi);
             int i;
@@ -135,7 +135,7 @@ namespace dalnoRo
 
                 ters_sayi = System.Convert.ToString(bölüm) + ters_sayi;
             }
-            return System.Convert.ToInt32(ters_sayi);
+            return System.Convert.ToInt64("0" + ters_sayi);
         }
         /// <summary>
         /// ikilik tabandan onluk tabana çevirir
@@ -144,7 +144,7 @@ namespace dalnoRo
         /// <returns></returns>
         public static double ikilik_tabandan_onluk_tabana_çevir(double sayi)
         {
-            string gelen_sayi = sayi.ToString();
+            string gelen_sayi = System.Convert.ToInt64(sayi).ToString();
             gelen_sayi = metni_ters_çevir(gelen_sayi);
 
             double sayim = 0;
