@@ -39,6 +39,8 @@ namespace dalnoRo
                 hatavar = false;
             }
 
+            _Mail.Dispose();
+            _SmtpServer.Dispose();
             return hatavar;
         }
 
