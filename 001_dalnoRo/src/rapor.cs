@@ -602,7 +602,8 @@ namespace dalnoRo
         /// and adds custom buttons. This depends on PrintPreviewDialog's internal control order,
         /// with the toolbar at Controls[1]. Mono's dialog has its own ToolBar at Controls[0] and no
         /// ToolStrip: the buttons go on a strip of their own, put at Controls[1] on the first call.
-        /// Calling this again adds the custom buttons a second time.
+        /// The custom buttons of an earlier call are taken off first, so a second call does not
+        /// add them twice.
         /// </summary>
         public void onizleme()
         {
@@ -629,6 +630,8 @@ namespace dalnoRo
             ((ToolStrip)p.Controls[1]).Items[9].Visible = false;
             ((ToolStrip)p.Controls[1]).Items[10].Select();
             }
+            foreach (string dugme in new string[] { "btnEkceleAktar", "btnMailGonder", "btnSayfaAyari", "btnYazdir", "btnFormuKapat" })
+                ((ToolStrip)p.Controls[1]).Items.RemoveByKey(dugme);
                if (excelButonuGosterilsinmi)
             {
                Image excelButonu = dalnoRo.Resource1.excel_icon__1_;               
