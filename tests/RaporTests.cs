@@ -16,7 +16,7 @@ namespace dalnoRo.Tests
     {
         static readonly string pdfKlasoru = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
 
-        /// <summary>40 rows at Y = 30 + 10·i mm, a fixed header text and line, a flowing line and rectangle.</summary>
+        /// <summary>40 rows at Y = 30 + 10·i mm, a fixed header text and line, a flowing line, rectangle and black image.</summary>
         internal static rapor OrnekRapor(int sinir)
         {
             rapor rapor = new rapor(true, true);
@@ -30,6 +30,9 @@ namespace dalnoRo.Tests
             }
             rapor.ekleCizgi(new rapor.cizgi(20, 190, 25, 25));
             rapor.ekleDikgortgen(new rapor.dikdortgen(100, 40, 50, 20));
+            Bitmap siyah = new Bitmap(10, 10);
+            using (Graphics g = Graphics.FromImage(siyah)) g.Clear(Color.Black);
+            rapor.ekleResim(new rapor.resim(siyah, new Rectangle(160, 70, 20, 10)));
             return rapor;
         }
 
@@ -84,7 +87,7 @@ namespace dalnoRo.Tests
             Assert.Contains("Satir34\n", sayfa2);
             Assert.DoesNotContain("Satir35\n", sayfa2);
             Assert.Contains("Satir39\n", sayfa3);
-            AkanCizgiVeDikdortgenCizili(pdf);
+            AkanCizgiDikdortgenVeResimCizili(pdf);
         }
 
         [Fact]
@@ -95,7 +98,7 @@ namespace dalnoRo.Tests
             string bilgi = Calistir("pdfinfo", pdf);
             Assert.Matches("Pages: +1\n", bilgi);
             Assert.Matches("Page size: +595 x", bilgi);
-            AkanCizgiVeDikdortgenCizili(pdf);
+            AkanCizgiDikdortgenVeResimCizili(pdf);
             Assert.Matches("Page size: +595 x", Calistir("pdfinfo", Yazdir(rapor)));
         }
 
@@ -105,14 +108,15 @@ namespace dalnoRo.Tests
             rapor rapor = OrnekRapor(200);
             Yazdir(rapor);
             string pdf = Yazdir(rapor);
-            AkanCizgiVeDikdortgenCizili(pdf);
+            AkanCizgiDikdortgenVeResimCizili(pdf);
         }
 
-        /// <summary>The report's flowing line (y = 25 mm) and rectangle (top at 40 mm) are on page 1.</summary>
-        static void AkanCizgiVeDikdortgenCizili(string pdf)
+        /// <summary>The report's flowing line (y = 25 mm), rectangle (top at 40 mm) and image (70 to 80 mm) are on page 1.</summary>
+        static void AkanCizgiDikdortgenVeResimCizili(string pdf)
         {
             Assert.True(Koyu(pdf, 100, 25), "flowing line");
             Assert.True(Koyu(pdf, 125, 40), "flowing rectangle");
+            Assert.True(Koyu(pdf, 170, 75), "flowing image");
         }
 
         /// <summary>Whether page 1 of the PDF, rendered in grey at 72 dpi, is dark within 2 px of (x, y) mm.</summary>
