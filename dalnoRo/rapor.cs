@@ -323,17 +323,17 @@ namespace dalnoRo
         }
 
         PageSetupDialog psd;
-        private int a;
-        private int b;
+        private int kagitGenisligi;
+        private int kagitYuksekligi;
         public int _kagitGenisligi
         {
-            get { return a; }
-            private set { a = value; }
+            get { return kagitGenisligi; }
+            private set { kagitGenisligi = value; }
         }
         public int _kagitYuksekligi
         {
-            get { return b; }
-            private set { b = value; }
+            get { return kagitYuksekligi; }
+            private set { kagitYuksekligi = value; }
         }
         /// <summary>
         /// Usable height per page in millimetres. 0 means no splitting, and the page height is
@@ -360,7 +360,7 @@ namespace dalnoRo
         List<sabitDikdortgen> sabitDikdortgenListesi = new List<sabitDikdortgen>();
         List<excelHucresi> excelHucresiListesi = new List<excelHucresi>();
         PrintDocument doc = new PrintDocument();
-        PrintPreviewDialog p = new PrintPreviewDialog();
+        PrintPreviewDialog onizlemePenceresi = new PrintPreviewDialog();
 
         
         public rapor()
@@ -609,54 +609,54 @@ namespace dalnoRo
         {
             
             baslangicDegerlerinibelirle();
-            p.WindowState = FormWindowState.Maximized;
-            if (!(p.Controls[1] is ToolStrip))
+            onizlemePenceresi.WindowState = FormWindowState.Maximized;
+            if (!(onizlemePenceresi.Controls[1] is ToolStrip))
             {
                 ToolStrip raporAraclari = new ToolStrip();
-                p.Controls.Add(raporAraclari);
-                p.Controls.SetChildIndex(raporAraclari, 1);
+                onizlemePenceresi.Controls.Add(raporAraclari);
+                onizlemePenceresi.Controls.SetChildIndex(raporAraclari, 1);
             }
-            else if (!(p.Controls[0] is ToolBar))
+            else if (!(onizlemePenceresi.Controls[0] is ToolBar))
             {
-            ((ToolStrip)p.Controls[1]).Items[0].Visible = false;
-            ((ToolStrip)p.Controls[1]).Items[1].Visible = true;
-            ((ToolStrip)p.Controls[1]).Items[2].Visible = false;
-            ((ToolStrip)p.Controls[1]).Items[3].Visible = false;
-            ((ToolStrip)p.Controls[1]).Items[4].Visible = false;
-            ((ToolStrip)p.Controls[1]).Items[5].Visible = false;
-            ((ToolStrip)p.Controls[1]).Items[6].Visible = false;
-            ((ToolStrip)p.Controls[1]).Items[7].Visible = false;
-            ((ToolStrip)p.Controls[1]).Items[8].Visible = false;
-            ((ToolStrip)p.Controls[1]).Items[9].Visible = false;
-            ((ToolStrip)p.Controls[1]).Items[10].Select();
+            ((ToolStrip)onizlemePenceresi.Controls[1]).Items[0].Visible = false;
+            ((ToolStrip)onizlemePenceresi.Controls[1]).Items[1].Visible = true;
+            ((ToolStrip)onizlemePenceresi.Controls[1]).Items[2].Visible = false;
+            ((ToolStrip)onizlemePenceresi.Controls[1]).Items[3].Visible = false;
+            ((ToolStrip)onizlemePenceresi.Controls[1]).Items[4].Visible = false;
+            ((ToolStrip)onizlemePenceresi.Controls[1]).Items[5].Visible = false;
+            ((ToolStrip)onizlemePenceresi.Controls[1]).Items[6].Visible = false;
+            ((ToolStrip)onizlemePenceresi.Controls[1]).Items[7].Visible = false;
+            ((ToolStrip)onizlemePenceresi.Controls[1]).Items[8].Visible = false;
+            ((ToolStrip)onizlemePenceresi.Controls[1]).Items[9].Visible = false;
+            ((ToolStrip)onizlemePenceresi.Controls[1]).Items[10].Select();
             }
             foreach (string dugme in new string[] { "btnEkceleAktar", "btnMailGonder", "btnSayfaAyari", "btnYazdir", "btnFormuKapat" })
-                ((ToolStrip)p.Controls[1]).Items.RemoveByKey(dugme);
+                ((ToolStrip)onizlemePenceresi.Controls[1]).Items.RemoveByKey(dugme);
                if (excelButonuGosterilsinmi)
             {
                Image excelButonu = dalnoRo.Resource1.excel_icon__1_;               
                 ToolStripItem btnMail = new ToolStripButton("Excele Aktar", excelButonu, new EventHandler(btnEkceleAktar_Click), "btnEkceleAktar");
-                ((ToolStrip)p.Controls[1]).Items.Add(btnMail);    
+                ((ToolStrip)onizlemePenceresi.Controls[1]).Items.Add(btnMail);    
             }
                if (mailButonuGosterilsinmi)
                {
                Image btnMailimage = dalnoRo.Resource1.new_message_icon;               
                 ToolStripItem btnMail = new ToolStripButton("Mail Gönder",btnMailimage, new EventHandler(btnMailGonder_Click), "btnMailGonder");
-                ((ToolStrip)p.Controls[1]).Items.Add(btnMail);    
+                ((ToolStrip)onizlemePenceresi.Controls[1]).Items.Add(btnMail);    
             }
             ToolStripItem btnSayfaAyari = new ToolStripButton("Sayfa Ayarı", null, new EventHandler(btnSayfaAyari_Click), "btnSayfaAyari");
-            ((ToolStrip)p.Controls[1]).Items.Add(btnSayfaAyari);
+            ((ToolStrip)onizlemePenceresi.Controls[1]).Items.Add(btnSayfaAyari);
             Image img = dalnoRo.Resource1.print_icon;         
             ToolStripItem btnYazdir = new ToolStripButton("Yazdır", img, new EventHandler(btnYazdir_Click), "btnYazdir");
-            ((ToolStrip)p.Controls[1]).Items.Add(btnYazdir);
+            ((ToolStrip)onizlemePenceresi.Controls[1]).Items.Add(btnYazdir);
             Image kapat = dalnoRo.Resource1.Windows_Turn_Off_icon;         
             ToolStripItem btnKapat = new ToolStripButton("Çıkış", kapat, new EventHandler(btnFormuKapat_Click), "btnFormuKapat");
-            ((ToolStrip)p.Controls[1]).Items.Add(btnKapat);            
-            p.ShowIcon = false;
-            p.Document = doc;
+            ((ToolStrip)onizlemePenceresi.Controls[1]).Items.Add(btnKapat);            
+            onizlemePenceresi.ShowIcon = false;
+            onizlemePenceresi.Document = doc;
             // Shows the dialog modally. The preview renders the document by running PrintPage from
             // the first page.
-            p.ShowDialog();
+            onizlemePenceresi.ShowDialog();
         }
         /// <summary>
         /// Prints straight to the current printer settings, with no print dialog.
@@ -979,9 +979,9 @@ namespace dalnoRo
                 if (doc.DefaultPageSettings.PaperSize.Width == 0) doc.DefaultPageSettings.PaperSize = kagit;
             }
             baslangicDegerlerinibelirle();
-            p.Document = doc;
-            p.PrintPreviewControl.InvalidatePreview();
-            p.Refresh();
+            onizlemePenceresi.Document = doc;
+            onizlemePenceresi.PrintPreviewControl.InvalidatePreview();
+            onizlemePenceresi.Refresh();
         }
         void btnYazdir_Click(object sender, EventArgs e)
         {
@@ -989,7 +989,7 @@ namespace dalnoRo
         }
         void btnFormuKapat_Click(object sender, EventArgs e)
         {
-            p.Close();
+            onizlemePenceresi.Close();
         }
         public void ekleExcelHucresi(String metin, String konum)
         {
