@@ -500,7 +500,7 @@ namespace dalnoRo
                 // zero size would also take this path.
                 if (sabitYaziListesi[i].yaziCercevesi.X == 0 && sabitYaziListesi[i].yaziCercevesi.Y == 0 && sabitYaziListesi[i].yaziCercevesi.Width == 0 && sabitYaziListesi[i].yaziCercevesi.Height == 0)
                 {
-                    e.Graphics.DrawString(sabitYaziListesi[i].yaziMetni, sabitYaziListesi[i].yaziFontu, sabitYaziListesi[i].yaziRengi, (PointF)new Point((int)olcuHesapla(sabitYaziListesi[i].yaziKonumu.X), (int)olcuHesapla(sabitYaziListesi[i].yaziKonumu.Y)));
+                    e.Graphics.DrawString(sabitYaziListesi[i].yaziMetni, sabitYaziListesi[i].yaziFontu, sabitYaziListesi[i].yaziRengi, new Point(olcuHesapla(sabitYaziListesi[i].yaziKonumu.X), olcuHesapla(sabitYaziListesi[i].yaziKonumu.Y)));
            
                 }
                 else
@@ -533,7 +533,7 @@ namespace dalnoRo
                        geciciYukseklik+=yaziYazdirmaSiniri-25;
                         return;
                     }                    
-                    e.Graphics.DrawString(yaziListesi[i].yaziMetni, yaziListesi[i].yaziFontu, yaziListesi[i].yaziRengi, (PointF)new Point((int)olcuHesapla(yaziListesi[i].yaziKonumu.X), (int)olcuHesapla(yaziListesi[i].yaziKonumu.Y-geciciYukseklik)));
+                    e.Graphics.DrawString(yaziListesi[i].yaziMetni, yaziListesi[i].yaziFontu, yaziListesi[i].yaziRengi, new Point(olcuHesapla(yaziListesi[i].yaziKonumu.X), olcuHesapla(yaziListesi[i].yaziKonumu.Y-geciciYukseklik)));
 
                 }
                 else
@@ -635,8 +635,8 @@ namespace dalnoRo
                if (excelButonuGosterilsinmi)
             {
                Image excelButonu = dalnoRo.Resource1.excel_icon__1_;               
-                ToolStripItem btnMail = new ToolStripButton("Excele Aktar", excelButonu, new EventHandler(btnEkceleAktar_Click), "btnEkceleAktar");
-                ((ToolStrip)onizlemePenceresi.Controls[1]).Items.Add(btnMail);    
+                ToolStripItem btnExcel = new ToolStripButton("Excele Aktar", excelButonu, new EventHandler(btnEkceleAktar_Click), "btnEkceleAktar");
+                ((ToolStrip)onizlemePenceresi.Controls[1]).Items.Add(btnExcel);    
             }
                if (mailButonuGosterilsinmi)
                {
@@ -1087,7 +1087,7 @@ namespace dalnoRo
                 }
 
             }
-            catch (Exception hata) { Exception sonHata = hata; System.Windows.Forms.MessageBox.Show("Liste Boş\nHata:" + sonHata.Message); }
+            catch (Exception hata) { System.Windows.Forms.MessageBox.Show("Liste Boş\nHata:" + hata.Message); }
         }
 
       
