@@ -18,14 +18,14 @@ namespace dalnoRo
         /// <returns></returns>
        public static string aesSifrele(string sadeMetin, string sifre)
         {
-            string msg = "8 yada daha fazla Karakter olmalı";
+            string tuz = "8 yada daha fazla Karakter olmalı";
 
             string encodedMessage = "";
             // convert our message into a byte[] for encryption purposes
             byte[] clearBytes = Encoding.UTF8.GetBytes(sadeMetin);
 
             // use the Rfc2898DeriveBytes class to come up with the password bytes
-            Rfc2898DeriveBytes pdb = new Rfc2898DeriveBytes(sifre, Encoding.ASCII.GetBytes(msg));
+            Rfc2898DeriveBytes pdb = new Rfc2898DeriveBytes(sifre, Encoding.ASCII.GetBytes(tuz));
 
             // create a symmetric encryption class based on the RijndaelManaged class.
             SymmetricAlgorithm symmetricCipher = new RijndaelManaged();
@@ -63,14 +63,14 @@ namespace dalnoRo
         /// <returns></returns>
         public static string aesSifrecoz(string SifreliText, string sifre)
         {
-            string msg = "8 yada daha fazla Karakter olmalı";
+            string tuz = "8 yada daha fazla Karakter olmalı";
 
             string decodedMessage = "";
             // convert the BASE64 encoded message back to an array of bytes for decryption
             byte[] encodedBytes = Convert.FromBase64String(SifreliText);
 
             // use the Rfc2898DeriveBytes class to get the symmetric cipher key and IV
-            Rfc2898DeriveBytes pdb = new Rfc2898DeriveBytes(sifre, Encoding.ASCII.GetBytes(msg));
+            Rfc2898DeriveBytes pdb = new Rfc2898DeriveBytes(sifre, Encoding.ASCII.GetBytes(tuz));
 
             // create a symmetric encryption class based on the RijndaelManaged class.
             SymmetricAlgorithm symmetricCipher = new RijndaelManaged();
@@ -130,7 +130,7 @@ namespace dalnoRo
             string sonuc = "";
             for (int i = 0; i < ayir.Length-1; i++)
             {
-                sonuc += islemler.asciitochar(islemler.ikilik_tabandan_onluk_tabana_çevir(System.Convert.ToDouble(ayir[i].ToString())) - i - şifreniz) + "";
+                sonuc += islemler.asciitochar(islemler.ikilik_tabandan_onluk_tabana_çevir(System.Convert.ToDouble(ayir[i])) - i - şifreniz);
             }
             sonuc = islemler.metni_ters_çevir(sonuc);
             return sonuc;
@@ -145,7 +145,7 @@ namespace dalnoRo
             char[] rakamlar = e.KeyChar.ToString().ToCharArray();
             for (int i = 0; i < rakamlar.Length; i++)
             {
-                if ((rakamlar[i] > '9' || rakamlar[i] < '0') && (rakamlar[i] != 8 && rakamlar[i] != ',') && rakamlar[i] != '.') //Burada Sadece Rakam girilmesine izin veriyoruz, Rakamdan başkası girilmişse tuşu engelliyoruz
+                if ((rakamlar[i] > '9' || rakamlar[i] < '0') && (rakamlar[i] != (char)Keys.Back && rakamlar[i] != ',') && rakamlar[i] != '.') //Burada Sadece Rakam girilmesine izin veriyoruz, Rakamdan başkası girilmişse tuşu engelliyoruz
                 {
                     e.Handled = true;
                 }
@@ -166,7 +166,7 @@ namespace dalnoRo
             char[] rakamlar = e.KeyChar.ToString().ToCharArray();
             for (int i = 0; i < rakamlar.Length; i++)
             {
-                if ((rakamlar[i] > '9' || rakamlar[i] < '0') && (rakamlar[i] != 8)) //Burada Sadece Rakam girilmesine izin veriyoruz, Rakamdan başkası girilmişse tuşu engelliyoruz
+                if ((rakamlar[i] > '9' || rakamlar[i] < '0') && (rakamlar[i] != (char)Keys.Back)) //Burada Sadece Rakam girilmesine izin veriyoruz, Rakamdan başkası girilmişse tuşu engelliyoruz
                 {
                     e.Handled = true;
                 }
@@ -179,8 +179,7 @@ namespace dalnoRo
         /// <returns></returns>
         public static string tirnakDuzenle(string metin)
         {
-            string sonuc = metin;
-            return sonuc;
+            return metin;
         }
         /// <summary>
         /// TIRNAK EKLEME VE DÜZENLEME METODUDUR(TIRNAKDUZENLE)
