@@ -28,28 +28,26 @@ namespace dalnoRo
             _SmtpServer.Port = 587;
             _SmtpServer.Host = "smtp.gmail.com";
             _SmtpServer.EnableSsl = true;
-            object userState = _Mail;
-            bool hatavar = true;
+            bool gonderildi = true;
             try
             {
                 _SmtpServer.Send(_Mail);
             }
             catch (System.Net.Mail.SmtpException)
             {
-                hatavar = false;
+                gonderildi = false;
             }
 
             _Mail.Dispose();
             _SmtpServer.Dispose();
-            return hatavar;
+            return gonderildi;
         }
 
         public static void wav_dosyasi_çal( string yol)
         {
             //#### sesi oynatmak için
             SoundPlayer simpleSound = new SoundPlayer();
-            string dosya = yol; //#### ses dosyasının yeri ####; burası ses dosyasının konumu
-            simpleSound.SoundLocation = dosya;
+            simpleSound.SoundLocation = yol; //#### ses dosyasının yeri ####; burası ses dosyasının konumu
             simpleSound.Play();
         }
 
@@ -72,8 +70,7 @@ namespace dalnoRo
         public static Image byteArrayToImage(byte[] byteArrayIn)
         {
             MemoryStream ms = new MemoryStream(byteArrayIn);
-            Image returnImage = Image.FromStream(ms);
-            return returnImage;
+            return Image.FromStream(ms);
         }
         /// <summary>
         /// verilen sayıyı yazıya çevirir
@@ -125,17 +122,17 @@ namespace dalnoRo
         /// <returns></returns>
         public static long onlukTabandan_ikilikTabana_çevir(int sayi)
         {
-            int gelen_deger = System.Convert.ToInt32(sayi);
+            int gelen_deger = sayi;
             int i;
-            int bölüm = 0;
+            int kalan = 0;
             string ters_sayi = "";
             for (i = 0; gelen_deger > 0; i++)
             {
-                bölüm = gelen_deger % 2;
-                gelen_deger = gelen_deger - bölüm;
+                kalan = gelen_deger % 2;
+                gelen_deger = gelen_deger - kalan;
                 gelen_deger = gelen_deger / 2;
 
-                ters_sayi = System.Convert.ToString(bölüm) + ters_sayi;
+                ters_sayi = System.Convert.ToString(kalan) + ters_sayi;
             }
             return System.Convert.ToInt64("0" + ters_sayi);
         }
@@ -193,8 +190,7 @@ namespace dalnoRo
        /// <returns></returns>
         public static char asciitochar(double ascii)
         {
-            char c = (char)(ushort)ascii;
-            return c; 
+            return (char)ascii;
         }
        /// <summary>
         /// karakter değerini ascii değerine çevirir
@@ -203,8 +199,7 @@ namespace dalnoRo
        /// <returns></returns>
         public static int chartoascii(char karakter)
         {
-            int number = (int)karakter;
-            return number;
+            return karakter;
         }
 
         /// <summary>
