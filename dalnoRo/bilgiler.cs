@@ -34,7 +34,7 @@ namespace dalnoRo
         /// <returns></returns>
         public static string kullanici_adını_ogren()
         {
-            return WindowsIdentity.GetCurrent().Name.ToString(); //Bilgisayar Ve Kullanıcı ismi
+            return WindowsIdentity.GetCurrent().Name; //Bilgisayar Ve Kullanıcı ismi
         }
 
         //++ Döviz bilgileri
@@ -62,13 +62,6 @@ namespace dalnoRo
 
                     decimal D2satis = Convert.ToDecimal(xmlDovizAl.SelectSingleNode(string.Format("Tarih_Date/Currency[@Kod='{0}']/ForexSelling", "USD")).InnerText, CultureInfo.InvariantCulture);
                     decimal E2satis = Convert.ToDecimal(xmlDovizAl.SelectSingleNode(string.Format("Tarih_Date/Currency[@Kod='{0}']/ForexSelling", "EUR")).InnerText, CultureInfo.InvariantCulture);
-                    string[] sonuc = new string[]
-                    {
-                         guvenlikVeKontrol.formatlı5(D1alis.ToString())
-                        ,guvenlikVeKontrol.formatlı5(D2satis.ToString())
-                        ,guvenlikVeKontrol.formatlı5(E1alis.ToString())
-                        ,guvenlikVeKontrol.formatlı5(E2satis.ToString())
-                    };
                     dDolaralis = (double)D1alis;
                     dDolarsatis = (double)D2satis;
                     dEuroalis = (double)E1alis;
@@ -76,13 +69,6 @@ namespace dalnoRo
                 }
                 catch
                 {
-                    string[] sonuc = new string[]
-                {
-                     "1.00"
-                    ,"1.00"
-                    ,"1.00"
-                    ,"1.00"
-                };
                 }
             }
         }
